@@ -64,6 +64,7 @@ public class QuitManager : MonoBehaviour {
 		// is open or a delay is running.
 		if (Input.GetKeyUp (KeyCode.Escape)) { //Show quit popup with Esc
             if(parentPanel.interactable) {
+                parentPanel.interactable = false;
                 ShowQuitPopup();
             }
         }
