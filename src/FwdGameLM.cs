@@ -21,7 +21,7 @@ public class FwdGameLM : MonoBehaviour
 	/// Fixed at 20 slots; the layout must have exactly 20 children other than "FiveThree" or the
 	/// fill below goes out of range.
 	/// </summary>
-	private Text[] textBoxes = new Text[20];
+	private Text[] textBoxes = new Text[Constants.SEQUENCE_LENGTH];
 	/// <summary>
 	/// "X" marks an empty slot; the round ends once no X remains.
 	/// </summary>

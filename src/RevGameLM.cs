@@ -20,7 +20,7 @@ public class RevGameLM : MonoBehaviour
 	/// </summary>
 	private int cursorPos = 19;
 	public Transform userSequenceGraphic;
-	private Text[] textBoxes = new Text[20];
+	private Text[] textBoxes = new Text[Constants.SEQUENCE_LENGTH];
 	private string userSequence = "XXXXXXXXXXXXXXXXXXXX";
 	public AudioSource audioSource;
 	public AudioClip levelCompleteSound;

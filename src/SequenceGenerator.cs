@@ -27,9 +27,9 @@ public class SequenceGenerator : MonoBehaviour
 
 	void GenerateReversePrimer(string pool)
 	{
-		// The start is chosen so that begin plus 20 stays within the pool, given that the sequence
-		// length is 20; Range's upper bound is exclusive.
-		int begin = Random.Range(0, pool.Length - 20);
+		// The start is chosen so that begin plus the sequence length stays within the pool; Range's
+		// upper bound is exclusive.
+		int begin = Random.Range(0, pool.Length - Constants.SEQUENCE_LENGTH);
 
 		for (int i = begin; i < begin + Constants.SEQUENCE_LENGTH; i++)
 		{
