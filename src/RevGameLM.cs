@@ -238,10 +238,7 @@ public class RevGameLM : MonoBehaviour
 	
 	float GetPercentage(int score, int outOf)
 	{
-		float result = 0.0f;
-		result = (float)score / (float)outOf * 100.0f;
-		
-		return result;
+		return (float)score / outOf * 100.0f;
 	}
 
 	void Update()
